@@ -654,7 +654,7 @@ namespace renvofen.micaps3
 
 			PointF[] pData =(PointF[])data ;
 			int pPointCount = pData.Length ;
-			for(int ii=0;ii<pPointCount-1;ii++)
+			for(int ii=0;ii<pPointCount;ii++)
 			{
 				sw.WriteLine("{0} {1} {2}",pData[ii].X,pData[ii].Y,0);
 			}
