@@ -55,13 +55,13 @@ namespace renvofen.micaps3
 						xe1 += shiftX;
 						ye1 += shiftY;
 
-						float	disntTemp = (float) Math.Abs( ((x-xs1)*(ye1-ys1) - (y-ys1)*(xe1-xs1)) / Math.Sqrt( (xe1-xs1)*(xe1-xs1) + (ye1-ys1)*(ye1-ys1) )  /2 );
+						float	distTemp = (float) Math.Abs( ((x-xs1)*(ye1-ys1) - (y-ys1)*(xe1-xs1)) / Math.Sqrt( (xe1-xs1)*(xe1-xs1) + (ye1-ys1)*(ye1-ys1) )  /2 );
 
 						float   inner = (float)((x-xs1)*(xe1-xs1) + (y-ys1)*(ye1-ys1))/(float)Math.Sqrt( (xe1-xs1)*(xe1-xs1) + (ye1-ys1)*(ye1-ys1));
 				
 						float    outer =(float) Math.Sqrt( (xe1-xs1)*(xe1-xs1) + (ye1-ys1)*(ye1-ys1) );
 
-						if(inner>0&&inner<outer&&disntTemp < 5 )
+						if(inner>0&&inner<outer&&distTemp < 5 )
 						{
 							// 出现超链接的动画
 							if(!this.selected)
@@ -259,11 +259,11 @@ namespace renvofen.micaps3
 			} 
 			i=i-1;
 			s_len=distance(bez_p[i],bez_p[i+1])-(s_len-inter_len);
-			double y_lopx= Math.Atan2(bez_p[i].Y-bez_p[i+1].Y , bez_p[i+1].X-bez_p[i].X);
+			double ang= Math.Atan2(bez_p[i].Y-bez_p[i+1].Y , bez_p[i+1].X-bez_p[i].X);
 
 			ptr1 = new PointF();
-			ptr1.X = (float) (bez_p[i].X+s_len*Math.Cos(y_lopx));
-			ptr1.Y = (float) (bez_p[i].Y-s_len*Math.Sin(y_lopx));
+			ptr1.X = (float) (bez_p[i].X+s_len*Math.Cos(ang));
+			ptr1.Y = (float) (bez_p[i].Y-s_len*Math.Sin(ang));
 
 			return(i);
 		}
@@ -376,7 +376,7 @@ namespace renvofen.micaps3
 			pPen.Dispose();
 			pb.Dispose();
 		}
-		private void draw_fill_trangle(Graphics pDC,PointF bpt1,PointF bpt2,int pi,int pj,Color cl) 
+		private void draw_fill_triangle(Graphics pDC,PointF bpt1,PointF bpt2,int pi,int pj,Color cl) 
 		{ 
 			double ang;
 			float r,t;
@@ -544,10 +544,10 @@ namespace renvofen.micaps3
 						draw_fill_cir(pDC,end_pos,start_pos,i_s,i_e,color);
 						break;
 					case 13:							//冷锋
-						draw_fill_trangle(pDC,end_pos,start_pos,oldi,i_s,color);					      
+						draw_fill_triangle(pDC,end_pos,start_pos,oldi,i_s,color);					      
 						end_pos=start_pos;
 						start_pos=next_pos;
-						draw_fill_trangle(pDC,end_pos,start_pos,i_s,i_e,color);
+						draw_fill_triangle(pDC,end_pos,start_pos,i_s,i_e,color);
 						break;
 					case 15:							//静止锋
                                          
@@ -560,14 +560,14 @@ namespace renvofen.micaps3
 						draw_fill_cir(pDC,end_pos,start_pos,oldi,i_s,tempColor);
 
 						end_pos=next_pos;
-						draw_fill_trangle(pDC,end_pos,start_pos,i_e,i_s,color);
+						draw_fill_triangle(pDC,end_pos,start_pos,i_e,i_s,color);
 						break;
 					case 18:							//锢囚锋
 						if(flag==0) 
 							tempColor=Color.Purple ; 
 						else
 							tempColor=color;
-						draw_fill_trangle(pDC,end_pos,start_pos,oldi,i_s,color);					      
+						draw_fill_triangle(pDC,end_pos,start_pos,oldi,i_s,color);					      
 						end_pos=start_pos;
 						start_pos=next_pos;
 						draw_fill_cir(pDC,end_pos,start_pos,i_s,i_e,tempColor);

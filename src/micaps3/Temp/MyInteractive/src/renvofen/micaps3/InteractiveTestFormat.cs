@@ -213,8 +213,8 @@ namespace renvofen.micaps3
 		/// <param name="e"></param>
 		public void SymbolButtonClick(object sender, EventArgs e)
 		{
-			SymbolButton botton = sender as SymbolButton;
-			GlobalRes.currentSubID = botton.ID;
+			SymbolButton button = sender as SymbolButton;
+			GlobalRes.currentSubID = button.ID;
 			GlobalRes.currentSymbolModual = "RENVOFEN_MICAPS3_INTERACTIVE";
 		}
 		#endregion
