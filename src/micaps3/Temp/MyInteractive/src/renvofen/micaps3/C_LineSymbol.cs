@@ -57,7 +57,7 @@ namespace renvofen.micaps3
 
 						float	distTemp = (float) Math.Abs( ((x-xs1)*(ye1-ys1) - (y-ys1)*(xe1-xs1)) / Math.Sqrt( (xe1-xs1)*(xe1-xs1) + (ye1-ys1)*(ye1-ys1) )  /2 );
 
-						float   inner = (float)((x-xs1)*(xe1-xs1) + (y-ys1)*(ye1-ys1))/(float)Math.Sqrt( (xe1-xs1)*(xe1-xs1) + (ye1-ys1)*(ye1-ys1));
+						float   inner = ((x-xs1)*(xe1-xs1) + (y-ys1)*(ye1-ys1))/(float)Math.Sqrt( (xe1-xs1)*(xe1-xs1) + (ye1-ys1)*(ye1-ys1));
 				
 						float    outer =(float) Math.Sqrt( (xe1-xs1)*(xe1-xs1) + (ye1-ys1)*(ye1-ys1) );
 
@@ -233,9 +233,7 @@ namespace renvofen.micaps3
 
 		private float distance(PointF p1, PointF p2)
 		{
-			float tpp;
-			tpp=(float)Math.Sqrt( sqr(p1.X-p2.X)+sqr(p1.Y-p2.Y));
-			return (tpp);
+			return (float)Math.Sqrt( sqr(p1.X-p2.X)+sqr(p1.Y-p2.Y));
 		}
 
 		//目的：标出合适位置 不是方向
@@ -261,7 +259,6 @@ namespace renvofen.micaps3
 			s_len=distance(bez_p[i],bez_p[i+1])-(s_len-inter_len);
 			double ang= Math.Atan2(bez_p[i].Y-bez_p[i+1].Y , bez_p[i+1].X-bez_p[i].X);
 
-			ptr1 = new PointF();
 			ptr1.X = (float) (bez_p[i].X+s_len*Math.Cos(ang));
 			ptr1.Y = (float) (bez_p[i].Y-s_len*Math.Sin(ang));
 
@@ -315,7 +312,6 @@ namespace renvofen.micaps3
 				case 8:ang=3.1415926 ; break;
 			}
 
-			Pen pPen=new Pen(cl,1);
 			Brush pb=new SolidBrush(cl) ; 
 
 			pts[0].X=bpt1.X;
@@ -373,7 +369,6 @@ namespace renvofen.micaps3
 			}
 
 			pDC.FillPolygon(pb,pts0);
-			pPen.Dispose();
 			pb.Dispose();
 		}
 		private void draw_fill_triangle(Graphics pDC,PointF bpt1,PointF bpt2,int pi,int pj,Color cl) 
@@ -403,7 +398,6 @@ namespace renvofen.micaps3
 			}
 
 
-			Pen pPen=new Pen(cl,2);
 			Brush pb=new SolidBrush(cl) ; 
 
 			pts[0].X=bpt1.X;
@@ -450,7 +444,6 @@ namespace renvofen.micaps3
 			}
 
 			pDC.FillPolygon(pb,pts0);
-			pPen.Dispose();
 			pb.Dispose();
 		}
 		private void DrawSymbolFC(Graphics pDC,int nType,PointF[] pdata,Color color,bool bSel,int flag)
@@ -469,7 +462,6 @@ namespace renvofen.micaps3
 			PointF[] pData = (PointF[])data;
 			int pPointCount = pData.Length;
 			// 将data(以经纬度为单位)转换为以像素为单位存入bez_p
-			bez_p=null;
 			bez_p = new PointF[pPointCount];
 			float x1, y1;
 			int a=0;
@@ -486,8 +478,6 @@ namespace renvofen.micaps3
 			if(bez_i<2)	return;
 
 
-			newi=0;
-
 			ss=0;
 			for(i_s=0;i_s<bez_i;i_s++)
 				ss=distance(bez_p[i_s],bez_p[i_s+1])+ss;
@@ -498,7 +488,6 @@ namespace renvofen.micaps3
 				return;
 			}
          
-			Pen pPen = new Pen(color,2);
 			int penWidth ;
 			penWidth=2;
 
@@ -641,7 +630,7 @@ namespace renvofen.micaps3
 		// 此函数是用来动态画出两个控制点的线的函数
 		public void DrawBaseLine(Graphics pDC,Color color,int penWidth)
 		{
-			Pen pPen = new Pen(color,(float)	penWidth);
+			Pen pPen = new Pen(color,penWidth);
 			pDC.DrawLines(pPen,bez_p);
 
 			pPen.Dispose();   

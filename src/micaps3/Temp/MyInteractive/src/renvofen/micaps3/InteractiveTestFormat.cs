@@ -19,8 +19,7 @@ namespace renvofen.micaps3
 
 		public override String TestFormatByFileName(String filename)
 		{
-			String rt="no";
-			return rt;
+			return "no";
 		}
 
 		public override String TestFormatByXmlFlag(string xmlFlag)
@@ -38,7 +37,6 @@ namespace renvofen.micaps3
 
 			if(tempString.Length<3)
 			{
-				rt="no";
 				return rt;
 			}
 			if(tempString[0]=="0"){
@@ -192,7 +190,7 @@ namespace renvofen.micaps3
 				symbolButtons[i].ID = this.registerNames[i] ;
 				symbolButtons[i].image0 = tBitmap ;
 				symbolButtons[i].registerModualName = "RENVOFEN_MICAPS3_INTERACTIVE";
-				symbolButtons[i].BackgroundImage = (Image)tBitmap;
+				symbolButtons[i].BackgroundImage = tBitmap;
 				symbolButtons[i].BackgroundImageLayout = ImageLayout.Stretch;
 				symbolButtons[i].SizeMode = PictureBoxSizeMode.Zoom;
 				symbolButtons[i].Click += new EventHandler(this.SymbolButtonClick);
